@@ -1,0 +1,74 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Trigger zone that opens the assistant panel and freezes the player's movement while inside.
+/// </summary>
+public class declencheurIA : MonoBehaviour {
+
+	private bool actif;
+
+	private InterfaceMenuController_PC imc;
+
+	// Use this for initialization
+	void Awake () {
+		actif = true;
+		imc = GameObject.FindGameObjectWithTag ("InterfaceController").GetComponent<InterfaceMenuController_PC> ();
+		// Registers this trigger with the panel so its close button can call exit; with several
+		// triggers, the last one to wake wins.
+		imc.Panel_IA.GetComponent<IAController> ().setdeclencheur (this);
+	}
+
+	void Start () {
+	}
+
+	void Update () {
+
+	}
+
+	void OnTriggerEnter(Collider other){
+		// While actif is true, entering and leaving the zone open and close the panel.
+		if (actif) {
+			StartCoroutine (ControlMove (false));
+			imc.ouvrir_pannel_IA ();
+		}
+	}
+
+
+	/// <summary>
+	/// Called both on leaving the zone and from the panel's close button, so it can run twice for
+	/// one visit.
+	/// </summary>
+	public void exit(){		
+		StartCoroutine ( ControlMove(true) );
+		imc.fermer_panel_IA ();
+	}
+
+	void OnTriggerExit(Collider other){
+
+		if (actif) {
+			exit ();
+		}
+	}
+
+	/// <summary>
+	/// inv false freezes the player, inv true releases it; enterKey is set at once, the controller
+	/// toggle only after 0.2 s.
+	/// </summary>
+	IEnumerator ControlMove(bool inv){
+		GameObject enterKey =  GameObject.FindGameObjectWithTag("Player");
+		MoveController mytargetScript = enterKey.GetComponent<MoveController> ();
+		mytargetScript.enterKey = ! inv;
+		
+		yield return new WaitForSeconds (0.2f);
+		
+		if (inv) {
+			mytargetScript.enabled = true;
+		} else { 
+			// Idle is started before disabling so the avatar does not stay frozen mid-walk.
+			mytargetScript.StartIdle ();	
+			mytargetScript.enabled = false;
+		}
+		
+	}
+}
