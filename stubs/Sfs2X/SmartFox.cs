@@ -2,6 +2,7 @@
 // Send keeps each request in order for the host to read, and the host hands the server's answers in
 // as events through Dispatch.
 using System.Collections.Generic;
+using System.Linq;
 using Sfs2X.Core;
 using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
@@ -96,6 +97,10 @@ namespace Sfs2X.Entities.Data {
 
 		private T Get<T> (string key) {
 			return values.TryGetValue (key, out object value) ? (T)value : default (T);
+		}
+
+		public override string ToString () {
+			return string.Join (", ", values.Select (pair => pair.Key + "=" + pair.Value));
 		}
 	}
 }
