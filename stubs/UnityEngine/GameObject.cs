@@ -49,11 +49,8 @@ namespace UnityEngine {
 		}
 
 		public Component GetComponentInChildren (Type type) {
-			Component found = components.FirstOrDefault (type.IsInstanceOfType);
-			foreach (Transform child in transform.children) {
-				found = found ?? child.gameObject.GetComponentInChildren (type);
-			}
-			return found;
+			return components.FirstOrDefault (type.IsInstanceOfType)
+				?? transform.children.Select (child => child.gameObject.GetComponentInChildren (type)).FirstOrDefault (found => found != null);
 		}
 
 		public void SendMessage (string methodName, object value = null) {
