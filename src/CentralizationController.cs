@@ -273,16 +273,14 @@ public class CentralizationController : MonoBehaviour {
 
 				GameObject objet_a_deplacer = Localplayer;
 				if ( vehicule != null ){
+					// With a vehicle, the vehicle itself is moved to the sent point.
 					objet_a_deplacer = vehicule;
-					// With a vehicle, the target is added to the player's position, so the sent
-					// position acts as an offset rather than an absolute point.
-					nextPosition += new Vector3 ( Localplayer.transform.position.x,  Localplayer.transform.position.y, Localplayer.transform.position.z) ;
 				}
 				
 				objet_a_deplacer.transform.position = nextPosition;
 				// A rotation of -1 means keep the current heading.
 				if ( rotation_y != -1f ){
-					objet_a_deplacer.transform.rotation = Quaternion.Euler ( objet_a_deplacer.transform.rotation.x, rotation_y, objet_a_deplacer.transform.rotation.z );
+					objet_a_deplacer.transform.rotation = Quaternion.Euler ( objet_a_deplacer.transform.rotation.eulerAngles.x, rotation_y, objet_a_deplacer.transform.rotation.eulerAngles.z );
 				}
 
 				NetworkController ntwkctrl = GetComponent<NetworkController>();

@@ -35,14 +35,14 @@ public class MumbleSaloon : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		// channel_changed stops repeated switches; Stay retries in case voice was off on enter and
 		// was activated while inside.
-		if (mumble_object.activeSelf && ! channel_changed) {
+		if (other.CompareTag ("Player") && mumble_object.activeSelf && ! channel_changed) {
 			mblecpnt.change_channel (nom_salon_mumble);
 			channel_changed = true;
 		}
 	}
 
 	void OnTriggerStay(Collider other){		
-		if (mumble_object.activeSelf && ! channel_changed) {
+		if (other.CompareTag ("Player") && mumble_object.activeSelf && ! channel_changed) {
 			mblecpnt.change_channel (nom_salon_mumble);
 			channel_changed = true;
 		}		
@@ -52,7 +52,7 @@ public class MumbleSaloon : MonoBehaviour {
 		
 		// If voice chat is inactive on exit, channel_changed stays true and the zone will not
 		// switch again on the next entry.
-		if (mumble_object.activeSelf) {
+		if (other.CompareTag ("Player") && mumble_object.activeSelf) {
 			mblecpnt.change_channel (SceneManager.GetActiveScene().name);
 			channel_changed = false;
 		}

@@ -27,8 +27,9 @@ public class declencheurIA : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider other){
-		// While actif is true, entering and leaving the zone open and close the panel.
-		if (actif) {
+		// While actif is true, the player (tagged Player) entering and leaving the zone opens and
+		// closes the panel; other colliders do nothing.
+		if (actif && other.CompareTag ("Player")) {
 			StartCoroutine (ControlMove (false));
 			imc.ouvrir_pannel_IA ();
 		}
@@ -46,7 +47,7 @@ public class declencheurIA : MonoBehaviour {
 
 	void OnTriggerExit(Collider other){
 
-		if (actif) {
+		if (actif && other.CompareTag ("Player")) {
 			exit ();
 		}
 	}

@@ -103,7 +103,7 @@ public class GatheringTests : SceneTest {
 		Loop.Frame (0.875f);
 		Assert.Equal (new Vector3 (0, 0, 0), scene.boat.transform.position);
 		Loop.Frame (0.125f);
-		Assert.Equal (new Vector3 (3, 0, 4), scene.boat.transform.position);
+		Assert.Equal (new Vector3 (2, 0, 3), scene.boat.transform.position);
 		Assert.Equal (new Vector3 (1, 0, 1), player.position);
 	}
 

@@ -122,6 +122,8 @@ public class SceneScriptsTests : SceneTest {
 		scene.Trigger (scene.voiceZone, "OnTriggerEnter");
 		Assert.Equal ("Ailleurs", voice.canal);
 
+		scene.voiceZone.SendMessage ("OnTriggerExit", scene.avatar.AddComponent<Collider> ());
+		Assert.Equal ("Ailleurs", voice.canal);
 		scene.Trigger (scene.voiceZone, "OnTriggerExit");
 		Assert.Equal ("Place", voice.canal);
 	}
@@ -137,6 +139,10 @@ public class SceneScriptsTests : SceneTest {
 	public void The_assistant_zone_opens_the_panel_and_freezes_the_player_until_it_is_left () {
 		MoveController move = scene.localPlayer.GetComponent<MoveController> ();
 		scene.ia.reponse_text.text = "ancienne";
+		scene.iaZone.SendMessage ("OnTriggerEnter", scene.avatar.AddComponent<Collider> ());
+		Assert.False (scene.panelIA.activeSelf);
+		Assert.False (move.enterKey);
+
 		scene.Trigger (scene.iaZone, "OnTriggerEnter");
 		Assert.True (scene.panelIA.activeSelf);
 		Assert.Equal ("", scene.ia.reponse_text.text);
