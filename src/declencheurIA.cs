@@ -53,22 +53,22 @@ public class declencheurIA : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// inv false freezes the player, inv true releases it; enterKey is set at once, the controller
-	/// toggle only after 0.2 s.
+	/// release false freezes the player, release true releases it; enterKey is set at once, the
+	/// controller toggle only after 0.2 s.
 	/// </summary>
-	IEnumerator ControlMove(bool inv){
-		GameObject enterKey =  GameObject.FindGameObjectWithTag("Player");
-		MoveController mytargetScript = enterKey.GetComponent<MoveController> ();
-		mytargetScript.enterKey = ! inv;
+	IEnumerator ControlMove(bool release){
+		GameObject player =  GameObject.FindGameObjectWithTag("Player");
+		MoveController moveController = player.GetComponent<MoveController> ();
+		moveController.enterKey = ! release;
 		
 		yield return new WaitForSeconds (0.2f);
 		
-		if (inv) {
-			mytargetScript.enabled = true;
+		if (release) {
+			moveController.enabled = true;
 		} else { 
 			// Idle is started before disabling so the avatar does not stay frozen mid-walk.
-			mytargetScript.StartIdle ();	
-			mytargetScript.enabled = false;
+			moveController.StartIdle ();	
+			moveController.enabled = false;
 		}
 		
 	}
