@@ -283,9 +283,9 @@ public class CentralizationController : MonoBehaviour {
 					objet_a_deplacer.transform.rotation = Quaternion.Euler ( objet_a_deplacer.transform.rotation.eulerAngles.x, rotation_y, objet_a_deplacer.transform.rotation.eulerAngles.z );
 				}
 
-				NetworkController ntwkctrl = GetComponent<NetworkController>();
-				if ( ntwkctrl != null ){					
-					ntwkctrl.ForceSendTransform( );	
+				NetworkController networkCtrlScript = GetComponent<NetworkController>();
+				if ( networkCtrlScript != null ){					
+					networkCtrlScript.ForceSendTransform( );	
 				}
 				
 				centralisation_en_cours = null ;

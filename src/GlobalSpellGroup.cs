@@ -40,13 +40,13 @@ public class GlobalSpellGroup  {
 	/// droits_chefs_de_region is set, everything else fails.
 	/// </summary>
 	public bool CheckRights(){
-		string currentRoomType = StaticSwitches.levelCode; 
+		string levelCode = StaticSwitches.levelCode; 
 		
-		if (currentRoomType.Contains("01Reg")){
-			currentRoomType = "01Reg";
+		if (levelCode.Contains("01Reg")){
+			levelCode = "01Reg";
 		}
 		
-		switch (currentRoomType){
+		switch (levelCode){
 			
 		case ("111111"): //SUPER ADMINISTRATEUR FF		
 			return true;

@@ -10,7 +10,7 @@ public class MumbleSaloon : MonoBehaviour {
 	public string nom_salon_mumble;
 
 	private GameObject mumble_object;
-	private MumbleComponent mblecpnt;
+	private MumbleComponent mumble_component;
 
 	private bool channel_changed;
 
@@ -19,7 +19,7 @@ public class MumbleSaloon : MonoBehaviour {
 		GlobalInterfaceController gic = go.GetComponent<GlobalInterfaceController> ();
 		InterfaceMenuController imc = gic.current_interface_controller;
 		mumble_object = imc.GetComponent<ChatController>().Mumble_component;
-		mblecpnt = mumble_object.GetComponent<MumbleComponent>();
+		mumble_component = mumble_object.GetComponent<MumbleComponent>();
 	}
 
 	// Use this for initialization
@@ -36,14 +36,14 @@ public class MumbleSaloon : MonoBehaviour {
 		// channel_changed stops repeated switches; Stay retries in case voice was off on enter and
 		// was activated while inside.
 		if (other.CompareTag ("Player") && mumble_object.activeSelf && ! channel_changed) {
-			mblecpnt.change_channel (nom_salon_mumble);
+			mumble_component.change_channel (nom_salon_mumble);
 			channel_changed = true;
 		}
 	}
 
 	void OnTriggerStay(Collider other){		
 		if (other.CompareTag ("Player") && mumble_object.activeSelf && ! channel_changed) {
-			mblecpnt.change_channel (nom_salon_mumble);
+			mumble_component.change_channel (nom_salon_mumble);
 			channel_changed = true;
 		}		
 	}
@@ -53,7 +53,7 @@ public class MumbleSaloon : MonoBehaviour {
 		// If voice chat is inactive on exit, channel_changed stays true and the zone will not
 		// switch again on the next entry.
 		if (other.CompareTag ("Player") && mumble_object.activeSelf) {
-			mblecpnt.change_channel (SceneManager.GetActiveScene().name);
+			mumble_component.change_channel (SceneManager.GetActiveScene().name);
 			channel_changed = false;
 		}
 	}
