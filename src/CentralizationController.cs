@@ -96,27 +96,23 @@ public class CentralizationController : MonoBehaviour {
 	public void PrepareTransfert(Player playerSelected){
 		
 		
-		string dest_username = playerSelected.username;
-		string dest_id = playerSelected.sfs_ID;
-		
 		System.Random rnd = new System.Random ();
 		Vector3 pos = Localplayer.transform.position;	
 		
 		// Random offset of 0 to 2 on x and z so gathered players do not stack on the same spot;
 		// ceiling rounds up, e.g. x 4.2 plus 1 gives 6.
-		int x_calc = (int)System.Math.Ceiling (pos.x + (float)rnd.Next (3));		
+		int x_calc = (int)System.Math.Ceiling (pos.x + rnd.Next (3));		
 		int y_calc = (int)System.Math.Ceiling (pos.y);
 		// Height is sent both rounded and exact; the receiver uses the exact float y_c_f.
 		float y_calc_float = pos.y;
-		int z_calc = (int)System.Math.Ceiling (pos.z + (float)rnd.Next (3));
+		int z_calc = (int)System.Math.Ceiling (pos.z + rnd.Next (3));
 		
 		int rotation_y = (int)(Localplayer.transform.rotation.eulerAngles.y);
 		
-		Room currentRoom = smartFox.LastJoinedRoom;
-		int currentRoomId = currentRoom.Id;
+		int currentRoomId = smartFox.LastJoinedRoom.Id;
 
 		// sfs_ID is a string and must parse as an integer, or int.Parse throws.
-		int destination_id = int.Parse(dest_id);				
+		int destination_id = int.Parse(playerSelected.sfs_ID);				
 		
 		Debug.Log("y = "+y_calc);
 		Debug.Log("rot_y = "+rotation_y);
@@ -225,8 +221,7 @@ public class CentralizationController : MonoBehaviour {
 	public void  finish_centralisation() {	  
 	  if ( centralisation_en_cours != null ) {
 				
-			Room currentRoom = smartFox.LastJoinedRoom;
-			int currentRoomId = currentRoom.Id;
+			int currentRoomId = smartFox.LastJoinedRoom.Id;
 				
 			if ( currentRoomId == centralisation_en_cours.roomNr){
 				Localplayer.transform.position = centralisation_en_cours.nextPosition;
@@ -250,8 +245,7 @@ public class CentralizationController : MonoBehaviour {
 	public IEnumerator MoveNow(float x, float y, float z, float rotation_y, int dest_id, int roomNr) {
 			
 		Vector3 nextPosition = new Vector3 (x, y, z);
-		Room currentRoom = smartFox.LastJoinedRoom;
-		int currentRoomId = currentRoom.Id;
+		int currentRoomId = smartFox.LastJoinedRoom.Id;
 
 		// Room id is read before this short wait, so it reflects the room at arrival of the order.
 		yield return new WaitForSeconds(0.1f);	

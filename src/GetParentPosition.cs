@@ -7,19 +7,9 @@ public class GetParentPosition : MonoBehaviour {
     /// </summary>
     void Start () {
  
-        // Find script parent
-        GameObject obj = GameObject.Find("LocalPlayer");
+        GameObject localPlayer = GameObject.Find("LocalPlayer");
         
-        // Get current position
-        Vector3 poscurr = obj.transform.position;
- 
-        // Set parent position
-        transform.position = poscurr;
-
-        // Get current Quaternion
-        Quaternion rotcurr = obj.transform.rotation;
-
-        // Set rotation
-        transform.rotation = rotcurr;
+        transform.position = localPlayer.transform.position;
+        transform.rotation = localPlayer.transform.rotation;
     }
 }

@@ -94,8 +94,7 @@ public class IAController : MonoBehaviour {
 		switch (cmd) {
 			
 		case "IAResp":
-			string reponse = dataObj.GetUtfString ("reponse");
-			reponse_text.text = reponse;
+			reponse_text.text = dataObj.GetUtfString ("reponse");
 			break;
 		} 
 		

@@ -46,8 +46,7 @@ public class ListeGlobalSpellsOwner  {
 	/// </summary>
 	public void ajouter_groupspell_owner( GameObject spell, int own_ID, GlobalSpellGroup spell_group ){
 		
-		GlobalSpellsOwner gso = new GlobalSpellsOwner(spell, own_ID, spell_group);		
-		liste_spellsowners.Add ( gso );
+		liste_spellsowners.Add ( new GlobalSpellsOwner(spell, own_ID, spell_group) );
 	}
 	
 	/// <summary>
