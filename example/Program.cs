@@ -34,10 +34,10 @@ scene.sails.desactiver_spells_arret ();
 Show ("2 Vehicle animations", "sail on at start: " + sailOn + ", on after stop: " + scene.sail.activeSelf);
 
 scene.centralization.AskOnGamePlayers (CentralizationController.Option_centralize, CentralizationController.Mode_multiscene);
-scene.Answer ("ListP", ("name_p", "Bob"), ("id_p", 2), ("room", 3), ("option", "Centralize"), ("size", 2));
-scene.Answer ("ListP", ("name_p", "Alice"), ("id_p", 1), ("room", 3), ("option", "Centralize"), ("size", 2));
+scene.Answer ("ListP", ("name_p", "Bob"), ("id_p", 2), ("room", 3), ("option", CentralizationController.Option_centralize), ("size", 2));
+scene.Answer ("ListP", ("name_p", "Alice"), ("id_p", 1), ("room", 3), ("option", CentralizationController.Option_centralize), ("size", 2));
 scene.centralization.AskOnGamePlayers (CentralizationController.Option_afficher_profiles, CentralizationController.Mode_multiscene);
-scene.Answer ("ListP", ("name_p", "Carla"), ("id_p", 4), ("room", 3), ("option", "Profiles"), ("avtype", "robot"), ("genre", "f"), ("size", 1));
+scene.Answer ("ListP", ("name_p", "Carla"), ("id_p", 4), ("room", 3), ("option", CentralizationController.Option_afficher_profiles), ("avtype", "robot"), ("genre", "f"), ("size", 1));
 Show ("3 Online players", "to gather: " + string.Join (", ", scene.menu.liste_centralisation.Select (p => p.username + " #" + p.sfs_ID)) + "; profiles: " + string.Join (", ", scene.menu.liste_profiles));
 
 scene.centralization.PrepareTransfert (scene.menu.liste_centralisation[0]);

@@ -12,7 +12,7 @@ public class GatheringTests : SceneTest {
 
 	[Fact]
 	public void Online_players_are_asked_for_except_in_single_player_mode () {
-		scene.centralization.AskOnGamePlayers ("Profiles", "multi");
+		scene.centralization.AskOnGamePlayers (CentralizationController.Option_afficher_profiles, CentralizationController.Mode_multiscene);
 
 		ISFSObject sent = Sent ("ListP");
 		Assert.Equal ("multi", sent.GetUtfString ("mode"));
@@ -20,7 +20,7 @@ public class GatheringTests : SceneTest {
 		Assert.Equal ("Ville", sent.GetUtfString ("base"));
 
 		StaticSwitches.mode_monoplayer = true;
-		scene.centralization.AskOnGamePlayers ("Profiles", "multi");
+		scene.centralization.AskOnGamePlayers (CentralizationController.Option_afficher_profiles, CentralizationController.Mode_multiscene);
 		Assert.Single (scene.server.SentRequests);
 	}
 
