@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using Sfs2X;
 using Sfs2X.Core;
-using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
 using Sfs2X.Requests;
 
